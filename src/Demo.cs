@@ -235,6 +235,7 @@ public class Demo : MonoBehaviour
     void RewardBasedVideo_OnAdClosed(object sender, EventArgs e)
     {
         CheckNoloadVideoDialog.SetActive(false);
+        CheckInternet = false;
         RequestRewardBasedVideo();
     }
 }
