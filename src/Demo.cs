@@ -201,6 +201,8 @@ public class Demo : MonoBehaviour
     {
         if(Application.internetReachability != NetworkReachability.NotReachable)
         {
+            bannerview.Destroy();
+            interstitial.Destroy();
             requestBanner();
             requestInterestitial();
             

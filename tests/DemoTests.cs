@@ -92,7 +92,7 @@ public class DemoTests
     public void ReloadNeedsTheNetwork()
     {
         string output = Press("online", "DisableCheckInternetDialog", "InternetStatusRequestBannerAndBigbanner");
-        Assert.Matches("(?s)Banner: loaded.*Interstitial: loaded", output);
+        Assert.Matches("(?s)Banner: destroyed.*Interstitial: destroyed.*Banner: loaded.*Interstitial: loaded", output);
         Press("offline", "InternetStatusRequestBannerAndBigbanner");
         Assert.True(scene.demo.checkNetwork.activeSelf);
     }
