@@ -131,7 +131,7 @@ public class Demo : MonoBehaviour
         requestInterestitial();
     }
 
-    private void ShowBugBanner()
+    private void ShowBigBanner()
     {
         if(showBigBanner)
         {
