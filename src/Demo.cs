@@ -102,7 +102,7 @@ public class Demo : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
 
-        interstitial.OnAdClosed += HandClosed;
+        interstitial.OnAdClosed += HandleClosed;
     }
 
     public void showIntertitial()
@@ -121,7 +121,7 @@ public class Demo : MonoBehaviour
     /// <summary>
     /// The used interstitial is destroyed and a new one requested for the next show.
     /// </summary>
-    public void HandClosed(object sender,EventArgs arg)
+    public void HandleClosed(object sender,EventArgs arg)
     {
         
         if (interstitial != null)
